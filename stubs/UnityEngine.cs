@@ -445,9 +445,12 @@ namespace UnityEngine
 
 	public class AudioSource : Component
 	{
-		// No sound device: nothing is heard.
+		// No sound device: nothing is heard, and a blank clip never ends.
+		public bool isPlaying;
+
 		public void PlayOneShot(AudioClip clip)
 		{
+			isPlaying=true;
 		}
 	}
 

@@ -110,13 +110,15 @@ public class PlayTests : Game
 		Transform target=(Transform)typeof(Move).GetField("target", BindingFlags.NonPublic|BindingFlags.Instance).GetValue(move);
 		int index=System.Array.IndexOf(move.DestinationPoints, target);
 		Vector3 stop=animal.transform.position;
-		Assert.True(Vector3.Distance(target.position, stop)<move.maxDistance);
+		// Stopped as it came in range, not at the point itself.
+		Assert.InRange(Vector3.Distance(target.position, stop), move.maxDistance-0.5f, move.maxDistance);
 		int first=animal.tag=="front" ? 0 : animal.tag=="right" ? 7 : animal.tag=="left" ? 14 : 21;
 		Assert.InRange(index, first, animal.tag=="back" ? 31 : first+5);
 		Vector3 toPlayer=player.transform.position-animal.transform.position;
 		Vector3 forward=animal.transform.forward;
 		Assert.True((forward.x*toPlayer.x+forward.z*toPlayer.z)/Vector3.Distance(toPlayer, new Vector3(0, 0, 0))>0.99f);
 		Assert.True(animal.GetComponent<Animation>().IsPlaying("bite_or_attack"));
+		Assert.True(animal.GetComponent<AudioSource>().isPlaying);
 		float health=Health(player);
 		Host.Run(0);
 		Assert.Equal(health-player.GetComponent<Playerhealth>().damage, Health(player), 3);
