@@ -68,10 +68,16 @@ public static class Program
 		}
 	}
 
+	/// <summary>An animal that can still be hit: its collider is on until it dies.</summary>
+	static bool Alive(GameObject go)
+	{
+		return go.GetComponent<Move>()!=null && go.collider.enabled;
+	}
+
 	/// <summary>The weapon's bullet hits the first animal whose collider is on.</summary>
 	public static bool Shoot()
 	{
-		GameObject animal=Host.Scene.Find(go => go.GetComponent<Move>()!=null && go.collider.enabled);
+		GameObject animal=Host.Scene.Find(Alive);
 		if(animal==null)
 		{
 			return false;
@@ -99,7 +105,7 @@ public static class Program
 		GameObject player=GameObject.FindWithTag("Player");
 		if(player!=null)
 		{
-			int animals=Host.Scene.FindAll(go => go.GetComponent<Move>()!=null && go.collider.enabled).Count;
+			int animals=Host.Scene.FindAll(Alive).Count;
 			screen+=" | health "+(int)player.GetComponent<vp_PlayerDamageHandler>().m_CurrentHealth+", animals "+animals;
 		}
 		System.Console.WriteLine(screen);

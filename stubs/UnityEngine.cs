@@ -575,7 +575,8 @@ namespace UnityEngine
 		/// <summary>Runs frames for that many seconds at the fixed step, at least one.</summary>
 		public static void Run(float seconds)
 		{
-			for(int i=0; i==0 || i<System.Math.Round(seconds/Step); i++)
+			int frames=System.Math.Max(1, (int)System.Math.Round(seconds/Step));
+			for(int i=0; i<frames; i++)
 			{
 				Frame();
 			}
