@@ -49,7 +49,7 @@ public class GameManager : MonoBehaviour {
 		// level.
 		totalDie = 0;
 
-		startTime=Time.deltaTime;
+		startTime=Time.time;
 		isOver = false;
 	
 	}
@@ -87,10 +87,9 @@ public class GameManager : MonoBehaviour {
 
 	void calculateBonouse(){
 			healthbonous=(int)DamageHandler.m_CurrentHealth;
-			// 1/Time.deltaTime is the current frame rate, and the int cast happens before the
-			// multiply. For example, deltaTime 0.02 and startTime 0.02 give (int)49.98 = 49, then
-			// 490.
-			Timebonous=(int)(1/Time.deltaTime-startTime)*10;//second bonous
+			// Ten for each whole second of play since Start, on scaled time, so a pause does not
+			// count. For example, 43.5 seconds give (int)43.5 = 43, then 430.
+			Timebonous=(int)(Time.time-startTime)*10;//second bonous
 	}
 
 	//create the animals

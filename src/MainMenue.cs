@@ -398,7 +398,7 @@ public class MainMenue : MonoBehaviour
 	}
 	public void Load8 ()
 	{
-		NGUITools.SetActive(Loading, true);
+		NGUITools.SetActive(LevelSelection, false);
 		NGUITools.SetActive(Loading, true);
 		Time.timeScale=1;
 		PlayerPrefs.SetInt ("Level", 8);
@@ -483,6 +483,7 @@ public class MainMenue : MonoBehaviour
 	{
 		NGUITools.SetActive(LevelSelection, false);
 		NGUITools.SetActive(Loading, true);
+		Time.timeScale=1;
 		PlayerPrefs.SetInt ("Level", 18);
 		Application.LoadLevel ("GamePlay");
 	}
@@ -650,6 +651,7 @@ public class MainMenue : MonoBehaviour
 	{
 		NGUITools.SetActive(LevelSelection, false);
 		NGUITools.SetActive(Loading, true);
+		Time.timeScale=1;
 		PlayerPrefs.SetInt ("Level", 38);
 		Application.LoadLevel ("GamePlay");
 	}
@@ -680,6 +682,7 @@ public class MainMenue : MonoBehaviour
 	}
 	public void Load42 ()
 	{
+		NGUITools.SetActive(LevelSelection, false);
 		NGUITools.SetActive(Loading, true);
 		Time.timeScale=1;
 		PlayerPrefs.SetInt ("Level", 42);
@@ -722,6 +725,7 @@ public class MainMenue : MonoBehaviour
 	
 	public void Load47 ()
 	{
+		NGUITools.SetActive(LevelSelection, false);
 		NGUITools.SetActive(Loading, true);
 		Time.timeScale=1;
 		PlayerPrefs.SetInt ("Level", 47);

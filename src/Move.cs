@@ -82,7 +82,7 @@ public class Move : MonoBehaviour
 	{
 		// Spawns blood at the hit point. The instance is kept in BloodInstance, which is
 		// overwritten on each hit.
-		BloodInstance = Instantiate(Blood, hit.point, Quaternion.FromToRotation(Vector3.up,hit.point))as GameObject;
+		BloodInstance = Instantiate(Blood, hit.point, Quaternion.FromToRotation(Vector3.up,hit.normal))as GameObject;
 	}
 	
 	void Damage()

@@ -338,6 +338,7 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Vector3 point;
+		public Vector3 normal;
 	}
 
 	public struct Color
@@ -368,6 +369,7 @@ namespace UnityEngine
 	{
 		public static float timeScale=1;
 		public static float deltaTime { get { return Host.Step*timeScale; } }
+		public static float time { get { return (float)Host.time; } }
 	}
 
 	public static class Application

@@ -172,7 +172,10 @@ public class MenuTests : Game
 		for(int level=1; level<=50; level++)
 		{
 			MainMenue m=Menu();
+			// Time stopped before: the level must not start frozen.
+			Time.timeScale=0;
 			Press(m, "Load"+level);
+			Assert.Equal(1, Time.timeScale);
 			Assert.True(m.Loading.activeSelf);
 			Assert.Equal(level, PlayerPrefs.GetInt("Level", 0));
 			Assert.Equal("GamePlay", Application.loadedLevelName);

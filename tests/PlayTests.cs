@@ -178,6 +178,7 @@ public class PlayTests : Game
 		PlayerPrefs.SetInt("TotalScore", 1000);
 		GameManager gm=Load(1);
 		Host.Run(0);
+		float start=Time.time;
 		GameObject player=Player();
 		KillAll(gm);
 		player.GetComponent<vp_PlayerDamageHandler>().m_CurrentHealth=80;
@@ -187,9 +188,12 @@ public class PlayTests : Game
 		Assert.Contains("interstitial", ads);
 		Assert.True(gm.LevelComplete.activeSelf);
 		Assert.Equal("$80", gm.HealthLabel.text);
-		Assert.Equal("$590", gm.Timelabel.text);
+		// Ten for each whole second played; time stopped with the dialog.
+		int time=(int)(Time.time-start)*10;
+		Assert.InRange(time, 430, 450);
+		Assert.Equal("$"+time, gm.Timelabel.text);
 		Assert.Equal("$"+GameManager.Score, gm.Earned.text);
-		int sum=GameManager.Score+80+590;
+		int sum=GameManager.Score+80+time;
 		Assert.Equal("$"+sum, gm.TotalScore.text);
 		Assert.Equal(1000+sum, PlayerPrefs.GetInt("TotalScore", 0));
 		Assert.Equal(1, PlayerPrefs.GetInt("Level2", 0));
